@@ -123,7 +123,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
@@ -188,7 +188,7 @@ namespace Obsalin
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        var ss = FilterPhoneInitial.Text.Split(" ", System.StringSplitOptions.None);
+                        var ss = FilterPhoneInitial.Text.Split(new[] { " " }, System.StringSplitOptions.None);
 
                         var list = new List<string>();
                         foreach (var i in ss)
