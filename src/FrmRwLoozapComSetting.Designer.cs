@@ -24,7 +24,7 @@ namespace Obsalin
             IsSaveOnlyHasPhone = Put(TabOptions, new UICheckBox(), 20, 100, 400);
             LblPhoneFormat = Put(TabOptions, new UILabel { Text = "Phone format" }, 20, 133, 140);
             PhoneFormat = Put(TabOptions, new UIComboBox(), 160, 130, 200);
-            PhoneFormat.Items.Add("{~p1}69{~n8}");
+            PhoneFormat.Items.Add(new AppSettings().PhoneFormat);
             LblFilterPhoneInitial = Put(TabOptions, new UILabel { Text = "Phone initial filter" }, 20, 163, 140);
             FilterPhoneInitial = Put(TabOptions, new UITextBox(), 160, 160, 200);
             FilterPhoneInitialInfo = Put(TabOptions, new UILabel(), 160, 188, 380);
