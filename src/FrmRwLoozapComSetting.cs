@@ -110,7 +110,7 @@ namespace Obsalin
                 if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "3";
                 if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "8";
 
-                if (FilterUrls.Text.Right(1) == "\r\n\r\n\r\n")
+                while (FilterUrls.Text.Right(1) == "\n" || FilterUrls.Text.Right(1) == "\r")
                 {
                     FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
                 }
