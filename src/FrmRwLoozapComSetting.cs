@@ -115,6 +115,8 @@ namespace Obsalin
                     FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
                 }
                 no = 3;
+                foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
+                    Convert.ToInt32(box.Text);
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
                 Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
                 Session.Cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);
@@ -128,6 +130,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug(message: $"Step{no.ToString()} " + ex.Message);
+                System.Windows.Forms.MessageBox.Show(this, CT.Current.Interval + ": " + ex.Message, Text);
+                DialogResult = System.Windows.Forms.DialogResult.None;
             }
         }
 

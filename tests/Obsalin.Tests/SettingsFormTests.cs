@@ -1,5 +1,5 @@
 using System;
-using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Sunny.UI;
@@ -120,29 +120,33 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OkReportsANonNumberIntervalAndLeavesLaterFieldsUnsaved()
+        public void OkWithANonNumberIntervalSavesNoIntervalSaysSoAndStaysOpen()
         {
             var session = NewSession();
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
+            bool shown = false, stayedOpen = false;
+            using (var form = new FrmRwLoozapComSetting(session))
             {
-                using (var form = Open(session))
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                    shown |= message != null;
+                    stayedOpen |= message == null && form.Visible;
+                    (message ?? form).Close();
+                };
+                form.Shown += (s, e) =>
                 {
                     Field<UITextBox>(form, "IntervalListMin").Text = "7";
                     Field<UITextBox>(form, "IntervalNextPageMin").Text = "abc";
                     Field<UITextBox>(form, "FilterUrls").Text = "a.com";
+                    timer.Start();
                     Field<Button>(form, "btnOK").PerformClick();
-                }
+                };
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+                timer.Dispose();
             }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.StartsWith("Step3 ", output.ToString());
-            Assert.Equal(7, session.Cfg.IntervalListMin);
-            Assert.Equal(1, session.Cfg.IntervalNextPageMin);
+            Assert.True(shown && stayedOpen);
+            Assert.Equal(1, session.Cfg.IntervalListMin);
             Assert.Equal("", session.Cfg.FilterUrls);
         }
 
