@@ -1,6 +1,4 @@
-using Obsalin;
 using Sunny.UI;
-using Sunny.UI.Win32;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 /*
  * Holds a listing user's account data under one property, named data in lowercase.
  */
-using Newtonsoft.Json;
 
 namespace Obsalin
 {

@@ -62,5 +62,3 @@ namespace Sunny.UI
         }
     }
 }
-
-namespace Sunny.UI.Win32 { }
