@@ -50,7 +50,7 @@ namespace Obsalin
             LblFilterUrls = Put(TabFilters, new UILabel(), 10, 10, 400);
             FilterUrls = Put(TabFilters, new UITextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, 10, 35, 530, 330);
 
-            Load += FrmInstagramSetting_Load;
+            Load += FrmRwLoozapComSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
