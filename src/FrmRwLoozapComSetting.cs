@@ -81,8 +81,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var cfg = new AppSettings();
-            SetCfg(cfg);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -127,7 +126,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug(message: $"Step{no.ToString()} " + ex.Message);
+                App.Debug(message: $"Step{no} " + ex.Message);
                 System.Windows.Forms.MessageBox.Show(this, CT.Current.Interval + ": " + ex.Message, Text);
                 DialogResult = System.Windows.Forms.DialogResult.None;
             }
@@ -190,7 +189,7 @@ namespace Obsalin
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        var ss = FilterPhoneInitial.Text.Split(new[] { " " }, System.StringSplitOptions.None);
+                        var ss = FilterPhoneInitial.Text.Split(new[] { " " }, StringSplitOptions.None);
 
                         var list = new List<string>();
                         foreach (var i in ss)
@@ -204,7 +203,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug(message: "" + ex.Message);
+                App.Debug(message: ex.Message);
             }
 
             FilterPhoneInitialInfo.Text = s + " @" + CT.Current.PhoneInitial;
