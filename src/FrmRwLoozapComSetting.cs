@@ -177,7 +177,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string s = "";
+            string info = "";
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace(" ", "");
@@ -189,14 +189,14 @@ namespace Obsalin
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        var ss = FilterPhoneInitial.Text.Split(new[] { " " }, StringSplitOptions.None);
+                        var initials = FilterPhoneInitial.Text.Split(new[] { " " }, StringSplitOptions.None);
 
                         var list = new List<string>();
-                        foreach (var i in ss)
+                        foreach (var initial in initials)
                         {
-                            list.Add(phone + i + "@");
+                            list.Add(phone + initial + "@");
                         }
-                        s = string.Join(" / ", list);
+                        info = string.Join(" / ", list);
                     }
 
                 }
@@ -206,7 +206,7 @@ namespace Obsalin
                 App.Debug(message: ex.Message);
             }
 
-            FilterPhoneInitialInfo.Text = s + " @" + CT.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = info + " @" + CT.Current.PhoneInitial;
         }
 
         protected override void Dispose(bool disposing)
